@@ -1,0 +1,35 @@
+using UnityEngine;
+//This class used for posisiotn and scalling for including diff resolution wise
+
+public class MultiResGameObject : MonoBehaviour {
+
+    /// <summary>
+    /// The scene is laid out for 800x480. When the aspect ratio differs, the X position and X scale
+    /// are stretched to match the screen.
+    /// </summary>
+    public bool MultiresPosition  = true;
+	public bool MultiresScale = true;
+	
+	// Use this for initialization
+	void Start () {
+	
+		float width = Screen.width;
+		float height = Screen.height;
+		
+		//Scalling
+		float xscale = (base.transform.localScale.x); 
+		float yScale = (base.transform.localScale.y);
+		// Example: a 1280x720 screen gives 0.6 × 1.778 ≈ 1.067, so the X scale grows by about
+		// 6.7%.
+		float xScaleX = xscale*480f/800f*width/height;
+		float xScaleY = yScale*800f/480f*width/height;
+		if(MultiresScale)base.transform.localScale = new Vector3(xScaleX,base.transform.localScale.y,base.transform.localScale.z);
+	
+	
+		if(MultiresPosition)
+		{
+		float xPosition = base.transform.localPosition.x*480f/800f*width/height;
+		base.transform.localPosition = new Vector3(xPosition,base.transform.localPosition.y,base.transform.localPosition.z);
+		}
+	}
+}

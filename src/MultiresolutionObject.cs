@@ -1,0 +1,53 @@
+using UnityEngine;
+
+/// <summary>
+/// Stretches the object's X scale and X position from the 800x480 layout to the current aspect
+/// ratio. Y is left untouched.
+/// </summary>
+public class MultiresolutionObject : MonoBehaviour
+{
+	public float x=0.0f;
+	public float y=0.0f;
+	SpriteRenderer render;
+
+	// Use this for initialization
+	void Start ()
+	{
+		// Orientation is forced first so that width and height are read in landscape.
+		Screen.orientation = ScreenOrientation.Landscape;
+		render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().renderer;
+		Vector3 temp = Camera.main.WorldToScreenPoint(render.transform.localScale);
+		
+		float width = Screen.width;
+		float height = Screen.height;
+	
+		//Scalling
+		float xscale = (base.transform.localScale.x); 
+		float yScale  = (base.transform.localScale.y);
+		float xScaleX = xscale*480f/800f*height/width;
+		float xScaleX2 = xscale*480f/800f*width/height;
+		float xScaleY = xscale*800f/480f*width/height;
+		float xscaleY2 = xscale*800f/480f*height/width;
+		
+		float yScaleY = yScale*480f/800f*height/width;
+		float yScaleY2 = yScale*480f/800f*width/height;
+		float yScaleX = yScale*800f/480f*width/height;
+		float yScaleX2 = yScale*800f/480f*height/width;
+		// Only xScaleX2 is applied, which is X × 0.6 × width/height. At 800x480 this gives exactly
+		// 1.
+		base.transform.localScale = new Vector3(xScaleX2,base.transform.localScale.y,base.transform.localScale.z);
+		
+		
+		//Position
+		float xPosition = base.transform.localPosition.x*480f/800f*width/height;
+		base.transform.localPosition = new Vector3(xPosition,base.transform.localPosition.y,base.transform.localPosition.z);
+	}
+	
+	/// <summary>
+	/// Applies the same X-position correction to any object without needing the component on it.
+	/// </summary>
+	public static void MultiScaleX(GameObject obj){
+		float xPosition =  obj.transform.localPosition.x*480f/800f*Screen.width/Screen.height;
+		obj.transform.localPosition = new Vector3(xPosition,obj.transform.localPosition.y,obj.transform.localPosition.z);
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Pushes the object forward a fixed step every frame.
+/// </summary>
+public class horseDrive : MonoBehaviour
+{
+		Vector3 f ;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		f = transform.TransformDirection(Vector3.forward);
+		transform.position += f * 0.55f;
+	}
+}
