@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The tests share the engine's static state, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Drives the engine stand-in as the player does: loads a scene, runs frames, clicks.
+/// </summary>
+static class Play
+{
+	public static void Load(int scene)
+	{
+		PlayerPrefs.DeleteAll();
+		Time.timeScale = 1;
+		Application.platform = RuntimePlatform.WindowsEditor;
+		Screen.width = 800;
+		Screen.height = 480;
+		Input.touches = new Touch[0];
+		Input.SetAxis("Horizontal", 0);
+		Engine.LoadLevel(scene);
+		Engine.Frame();
+	}
+
+	public static void Wait(float seconds)
+	{
+		for (int i = 0; i < Math.Round(seconds / Engine.step); i++) Engine.Frame();
+	}
+
+	public static void Down(float x, float y) { Mouse(x, y, true); }
+	public static void Up(float x, float y) { Mouse(x, y, false); }
+	public static void Click(float x, float y) { Down(x, y); Up(x, y); }
+	static void Mouse(float x, float y, bool pressed)
+	{
+		Input.mousePosition = new Vector3(x, y, 0);
+		Input.SetMouseButton(0, pressed);
+		Engine.Frame();
+	}
+
+	/// <summary>What the action printed.</summary>
+	public static string Printed(Action action)
+	{
+		TextWriter old = Console.Out;
+		StringWriter s = new StringWriter();
+		Console.SetOut(s);
+		try { action(); }
+		finally { Console.SetOut(old); }
+		return s.ToString();
+	}
+
+	public static T Get<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
+}
