@@ -173,6 +173,7 @@ public static class Scenes
 		Box("Terrain", new Vector3(0, -0.5f, 0), new Vector3(2000, 1, 2000), null, "Terrain");
 		Camera gui = MakeCamera("GUI Camera", new Vector3(0, 1000, -10));
 		Camera main = MakeCamera("Main Camera", new Vector3(0, 5, -10), "MainCamera");
+		Make("Mybutton", Vector3.zero, Vector3.one).AddComponent<Mybutton>();
 		GamePlayScript play = main.gameObject.AddComponent<GamePlayScript>();
 		main.gameObject.AddComponent<SmoothFollow>();
 		CameraButton cameraButton = main.gameObject.AddComponent<CameraButton>();

@@ -11,7 +11,10 @@ using Xunit;
 /// </summary>
 static class Play
 {
-	public static void Load(int scene)
+	/// <summary>
+	/// Loads the scene with fresh settings, after <paramref name="before"/> has set what it needs.
+	/// </summary>
+	public static void Load(int scene, Action before = null)
 	{
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
@@ -20,6 +23,7 @@ static class Play
 		Screen.height = 480;
 		Input.touches = new Touch[0];
 		Input.SetAxis("Horizontal", 0);
+		if (before != null) before();
 		Engine.LoadLevel(scene);
 		Engine.Frame();
 	}

@@ -25,8 +25,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.deltaTime = step * Time.timeScale;
-			Time.time += Time.deltaTime;
-			Time.timeSinceLevelLoad += Time.deltaTime;
+			Time.now += (double)step * Time.timeScale;
 			foreach (MonoBehaviour b in Behaviours())
 				if (!b.started && Live(b)) { b.started = true; Call(b, "Start", null); }
 			foreach (MonoBehaviour b in Behaviours()) if (Live(b)) Call(b, "Update", null);
@@ -50,7 +49,7 @@ namespace UnityEngine
 			objects.Clear();
 			coroutines.Clear();
 			Application.loadedLevel = n;
-			Time.timeSinceLevelLoad = 0;
+			Time.levelStart = Time.now;
 			Scenes.Build(n);
 		}
 
@@ -115,9 +114,11 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time { get; internal set; }
+		// Counted in double so that long runs keep whole steps.
+		internal static double now, levelStart;
+		public static float time { get { return (float)now; } }
 		public static float deltaTime { get; internal set; }
-		public static float timeSinceLevelLoad { get; internal set; }
+		public static float timeSinceLevelLoad { get { return (float)(now - levelStart); } }
 		public static float timeScale = 1f;
 	}
 

@@ -50,7 +50,8 @@ namespace UnityEngine
 
 		public static bool Button(Rect position, string text)
 		{
-			drawn.Add("button " + (skin != null ? skin.name : "") + " " + position + (enabled ? "" : " disabled"));
+			drawn.Add(string.Format("button {0} {1}{2}, click {3:0} {4:0}", skin != null ? skin.name : "", position, enabled ? "" : " disabled",
+				position.x + position.width / 2, Screen.height - position.y - position.height / 2));
 			Vector2 mouse = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 			return enabled && Input.GetMouseButtonUp(0) && position.Contains(mouse);
 		}

@@ -70,7 +70,7 @@ namespace UnityEngine
 				return new Vector3(Deg(ex), Deg(ey), Deg(ez));
 			}
 		}
-		static float Deg(double rad) { double d = rad * 180.0 / Math.PI; return (float)(d < 0 ? d + 360 : d); }
+		static float Deg(double rad) { double d = rad * 180.0 / Math.PI; return (float)(d < 0 ? d + 360 : d) + 0f; }
 
 		public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
 
