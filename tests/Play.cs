@@ -43,6 +43,20 @@ static class Play
 		Engine.Frame();
 	}
 
+	/// <summary>Clicks the object where the GUI camera shows it.</summary>
+	public static void ClickOn(string name)
+	{
+		Vector3 p = Get<Camera>("GUI Camera").WorldToScreenPoint(GameObject.Find(name).transform.position);
+		Click(p.x, p.y);
+	}
+
+	/// <summary>Loads a level and waits until its intro has started the clock.</summary>
+	public static void StartLevel(int scene, Action before = null)
+	{
+		Load(scene, before);
+		Wait(4.2f);
+	}
+
 	/// <summary>What the action printed.</summary>
 	public static string Printed(Action action)
 	{

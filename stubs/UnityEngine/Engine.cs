@@ -33,6 +33,7 @@ namespace UnityEngine
 			foreach (Coroutine c in coroutines.ToArray()) c.Run();
 			foreach (MonoBehaviour b in Behaviours()) if (Live(b)) Call(b, "LateUpdate", null);
 			GUI.drawn.Clear();
+			GUI.clickUsed = false;
 			foreach (MonoBehaviour b in Behaviours())
 				if (Live(b)) { GUI.Reset(); Call(b, "OnGUI", null); }
 			Input.EndFrame();
