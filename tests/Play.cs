@@ -36,10 +36,11 @@ static class Play
 	public static void Down(float x, float y) { Mouse(x, y, true); }
 	public static void Up(float x, float y) { Mouse(x, y, false); }
 	public static void Click(float x, float y) { Down(x, y); Up(x, y); }
-	static void Mouse(float x, float y, bool pressed)
+	public static void Move(float x, float y) { Mouse(x, y, null); }
+	static void Mouse(float x, float y, bool? pressed)
 	{
 		Input.mousePosition = new Vector3(x, y, 0);
-		Input.SetMouseButton(0, pressed);
+		if (pressed != null) Input.SetMouseButton(0, pressed.Value);
 		Engine.Frame();
 	}
 
