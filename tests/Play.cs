@@ -22,6 +22,8 @@ static class Play
 		Screen.width = 800;
 		Screen.height = 480;
 		Input.touches = new Touch[0];
+		Input.mousePosition = Vector3.zero;
+		Input.SetMouseButton(0, false);
 		Input.SetAxis("Horizontal", 0);
 		if (before != null) before();
 		Engine.LoadLevel(scene);
