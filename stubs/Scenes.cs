@@ -194,7 +194,7 @@ public static class Scenes
 		label.AddComponent<GUITexture>();
 		play.Got = Make("Got", At(gui, 380, 440), Vector3.one).AddComponent<TextMesh>();
 		play.Total = Make("Total", At(gui, 410, 440), Vector3.one).AddComponent<TextMesh>();
-		play.loading = Make("Loading", At(gui, 400, 240) - Vector3.forward * 3, Vector3.one);
+		play.loading = Make("Loading", At(gui, 560, 240) - Vector3.forward * 3, Vector3.one);
 		Picture(play.loading, "loading", 800, 480);
 		play.loading.SetActive(false);
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -51,6 +52,13 @@ static class Play
 	{
 		Vector3 p = Get<Camera>("GUI Camera").WorldToScreenPoint(GameObject.Find(name).transform.position);
 		Click(p.x, p.y);
+	}
+
+	/// <summary>Clicks the GUI button that the last frame drew with this skin.</summary>
+	public static void ClickButton(string skin)
+	{
+		string[] w = GUI.drawn.First(d => d.StartsWith("button " + skin + " ")).Split(' ');
+		Click(float.Parse(w[w.Length - 2]), float.Parse(w[w.Length - 1]));
 	}
 
 	/// <summary>Loads a level and waits until its intro has started the clock.</summary>
