@@ -23,6 +23,8 @@ public static class Player
 			if (w.Length == 0 || w[0].StartsWith("#")) continue;
 			Run(() => Command(w));
 		}
+		// Quitting saves the preferences, as Unity does.
+		PlayerPrefs.Save();
 	}
 
 	static void Run(Action action)
