@@ -125,7 +125,6 @@ namespace UnityEngine
 	public struct ContactPoint
 	{
 		public Collider thisCollider, otherCollider;
-		public Vector3 point;
 	}
 
 	public static class Physics
@@ -179,8 +178,7 @@ namespace UnityEngine
 
 		static Collision Contact(Collider self, Collider other)
 		{
-			Vector3 point = (self.transform.position + other.transform.position) / 2;
-			return new Collision { collider = other, contacts = new[] { new ContactPoint { thisCollider = self, otherCollider = other, point = point } } };
+			return new Collision { collider = other, contacts = new[] { new ContactPoint { thisCollider = self, otherCollider = other } } };
 		}
 
 		static void Send(Collider c, string message, object value)
