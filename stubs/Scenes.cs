@@ -143,7 +143,8 @@ public static class Scenes
 		return wheel;
 	}
 
-	static GameObject Car(string name, Vector3 position, string tag)
+	// The car's four wheels, front left, front right, back left, back right; each one's tyre is its mesh.
+	static GameObject Car(string name, Vector3 position, string tag, out Transform[] wheels, out Transform[] tyres)
 	{
 		GameObject car = Make(name, position, Vector3.one, null, tag);
 		car.AddComponent<Rigidbody>().mass = 20;
@@ -153,6 +154,13 @@ public static class Scenes
 		Wheel("FR", car, 0.9f, 1.4f, wheelGrounded.Wheels.FrontRightWheel);
 		Wheel("BL", car, -0.9f, -1.4f, wheelGrounded.Wheels.BackLeftWheel);
 		Wheel("BR", car, 0.9f, -1.4f, wheelGrounded.Wheels.BackRightWheel);
+		wheels = new Transform[4];
+		tyres = new Transform[4];
+		for (int i = 0; i < 4; i++)
+		{
+			wheels[i] = car.transform.GetChild(i + 1);
+			tyres[i] = wheels[i].GetComponent<Susupension>().WheelMesh;
+		}
 		return car;
 	}
 
@@ -224,20 +232,15 @@ public static class Scenes
 		play.Completed = new Sprite("completed", 400, 260);
 
 		// The player's car and the cars that the level turns off.
-		GameObject truck = Car("Truck1", new Vector3(0, 1, 0), "Hummer");
-		GameObject ambulance = Car("Ambulance", new Vector3(-10, 1, 0), "Hummer");
+		GameObject truck = Car("Truck1", new Vector3(0, 1, 0), "Hummer", out Transform[] wheels, out Transform[] tyres);
+		GameObject ambulance = Car("Ambulance", new Vector3(-10, 1, 0), "Hummer", out _, out _);
 		CarController controller = truck.AddComponent<CarController>();
+		controller.wheels = wheels;
+		controller.tyre = tyres;
 		controller.hcamera = gui;
 		controller.hornButton = horn;
 		controller.hornSound = new AudioClip { name = "horn" };
 		controller.crashsound = Sound("crash");
-		controller.wheels = new Transform[4];
-		controller.tyre = new Transform[4];
-		for (int i = 0; i < 4; i++)
-		{
-			controller.wheels[i] = truck.transform.GetChild(i + 1);
-			controller.tyre[i] = controller.wheels[i].GetChild(controller.wheels[i].childCount - 1);
-		}
 		controller.frdisks = new[] { controller.wheels[0].GetChild(0), controller.wheels[1].GetChild(0) };
 		truck.AddComponent<Rotation>();
 		FuelCalculator fuel = truck.AddComponent<FuelCalculator>();
@@ -288,16 +291,10 @@ public static class Scenes
 		Make("Hurdle", new Vector3(5, 0.5f, 50), Vector3.one, null, "hurdle");
 
 		// Traffic, each on its own route far from the start.
-		GameObject traffic = Car("TrafficCar", new Vector3(-100, 1, -100), "Untagged");
-		AutoCarController auto = traffic.AddComponent<AutoCarController>();
+		AutoCarController auto = Car("TrafficCar", new Vector3(-100, 1, -100), "Untagged", out wheels, out tyres).AddComponent<AutoCarController>();
 		auto.enginePower = 10;
-		auto.wheels = new Transform[4];
-		auto.tyre = new Transform[4];
-		for (int i = 0; i < 4; i++)
-		{
-			auto.wheels[i] = traffic.transform.GetChild(i + 1);
-			auto.tyre[i] = auto.wheels[i].GetChild(auto.wheels[i].childCount - 1);
-		}
+		auto.wheels = wheels;
+		auto.tyre = tyres;
 		auto.target = Route("TrafficPoint", -100, -60, 40);
 		GameObject cart = Box("Cart", new Vector3(450, 1, 450), new Vector3(2, 2, 3));
 		cart.AddComponent<Rigidbody>();

@@ -90,11 +90,10 @@ public class DialogTests
 		unlock.UnlockCar_Yes_OnClick += () => Assert.Fail("a hidden dialog answered");
 		unlock.Show();
 		Show(unlock.OnGUI);
-		string yes = GUI.drawn.Find(d => d.StartsWith("button Button_Yes"));
+		Vector2 yes = Play.ButtonPoint("Button_Yes");
 		unlock.Hide();
 		Engine.Frame();
 		Assert.Empty(GUI.drawn);
-		string[] w = yes.Split(' ');
-		Play.Click(float.Parse(w[w.Length - 2]), float.Parse(w[w.Length - 1]));
+		Play.Click(yes.x, yes.y);
 	}
 }

@@ -54,11 +54,17 @@ static class Play
 		Click(p.x, p.y);
 	}
 
-	/// <summary>Clicks the GUI button that the last frame drew with this skin.</summary>
-	public static void ClickButton(string skin)
+	/// <summary>Where a click reaches the GUI button that the last frame drew with this skin.</summary>
+	public static Vector2 ButtonPoint(string skin)
 	{
 		string[] w = GUI.drawn.First(d => d.StartsWith("button " + skin + " ")).Split(' ');
-		Click(float.Parse(w[w.Length - 2]), float.Parse(w[w.Length - 1]));
+		return new Vector2(float.Parse(w[w.Length - 2]), float.Parse(w[w.Length - 1]));
+	}
+
+	public static void ClickButton(string skin)
+	{
+		Vector2 p = ButtonPoint(skin);
+		Click(p.x, p.y);
 	}
 
 	/// <summary>Loads a level and waits until its intro has started the clock.</summary>
