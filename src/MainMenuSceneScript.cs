@@ -219,7 +219,7 @@ public class MainMenuSceneScript : MonoBehaviour
 		if(Physics.Raycast(ray2, out hit) && Input.GetMouseButtonDown(0))
 		{
 		
-			if(hit.collider.gameObject==settings)
+			if(hit.collider.gameObject==settings && !disableButtons)
 			{
 			// Opening the driving-style panel disables the other menu buttons until a style is
 			// picked.
@@ -240,7 +240,7 @@ public class MainMenuSceneScript : MonoBehaviour
                 disableButtons = false;
                 drivingstyle.SetActive(false);
             }
-			if(hit.collider.gameObject==MusicButton)
+			if(hit.collider.gameObject==MusicButton && !disableButtons)
 			{
 				
 				// SoundPlay being true means music is muted. The sprite shown is the one for the
@@ -258,7 +258,7 @@ public class MainMenuSceneScript : MonoBehaviour
 				}
 			}
 			// The play button is tested with the GUI camera, not the main camera used above.
-			if(Mybutton.HitChecker(PlayButton,GuiCamera))
+			if(!disableButtons && Mybutton.HitChecker(PlayButton,GuiCamera))
 			{
 				Play_ButtonClick();
 			}

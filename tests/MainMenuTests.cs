@@ -27,6 +27,11 @@ public class MainMenuTests
 		Play.Click(740, 420);
 		Assert.True(GameObject.Find("DrivingStyle").activeSelf);
 		Assert.Empty(Play.Printed(() => Play.Click(540, 70)));
+		Play.Click(740, 340);
+		Play.Click(400, 190);
+		Play.Wait(0.5f);
+		Assert.Equal(0, Application.loadedLevel);
+		Assert.Equal(1, Music.volume);
 		Play.Click(500, 240);
 		Assert.Equal(1, PlayerPrefs.GetInt("steering", -1));
 		Assert.Null(GameObject.Find("DrivingStyle"));
@@ -67,10 +72,13 @@ public class MainMenuTests
 	public void RateUsNotNowHidesThePromptAndOtherCountsShowNone()
 	{
 		Play.Load(0, () => PlayerPrefs.SetInt("rateus", 2));
+		// Not Now lies over Play: the press hides the prompt and starts nothing.
 		Assert.Empty(Play.Printed(() => Play.Click(495, 180)));
 		Assert.False(MainMenuSceneScript.disableButtons);
 		Engine.Frame();
 		Assert.Empty(GUI.drawn);
+		Play.Wait(0.5f);
+		Assert.Equal(0, Application.loadedLevel);
 		Play.Load(0, () => PlayerPrefs.SetInt("rateus", 1));
 		Assert.Empty(GUI.drawn);
 		Assert.Equal(1, PlayerPrefs.GetInt("rateus", 0));
