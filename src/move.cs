@@ -5,7 +5,7 @@ public class move : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		// Rotates 30 degrees around z repeatedly at a fixed speed.
+		// Turns 30 full turns around z, again and again, at 15 degrees a second.
 		iTween.RotateBy(this.gameObject,iTween.Hash("z", 30f, "looptype", iTween.LoopType.loop,"speed",15f));
 	}
 	

@@ -8,7 +8,7 @@ using UnityEngine;
 
 /// <summary>
 /// One running tween, a component of the object that it changes. A new tween of the same kind on an
-/// object replaces the running one.
+/// object replaces the running one, unless its arguments are the same: then the newcomer is dropped.
 /// </summary>
 public class iTween : MonoBehaviour
 {
@@ -66,12 +66,14 @@ public class iTween : MonoBehaviour
 
 	static void Launch(GameObject target, string kind, Hashtable args)
 	{
-		foreach (iTween running in target.components.OfType<iTween>().Where(t => t.kind == kind).ToArray()) running.End();
+		iTween[] running = target.components.OfType<iTween>().Where(t => t.kind == kind).ToArray();
+		if (running.Any(t => t.args.Count == args.Count && args.Keys.Cast<object>().All(k => t.args.ContainsKey(k) && Equals(t.args[k], args[k])))) return;
+		foreach (iTween old in running) old.End();
 		iTween tween = target.AddComponent<iTween>();
 		tween.kind = kind;
 		tween.args = args;
 		tween.delay = Number(args, "delay", 0);
-		tween.time = args.ContainsKey("speed") ? Math.Abs(Number(args, "z", 0)) / Number(args, "speed", 1) : Number(args, "time", 1);
+		tween.time = args.ContainsKey("speed") ? Turns(args).magnitude / Number(args, "speed", 1) : Number(args, "time", 1);
 		tween.ease = Choice(args, "easetype", EaseType.linear);
 		tween.loop = Choice(args, "looptype", Choice(args, "loopType", LoopType.none));
 	}
@@ -79,6 +81,11 @@ public class iTween : MonoBehaviour
 	static float Number(Hashtable args, string key, float otherwise)
 	{
 		return args.ContainsKey(key) ? Convert.ToSingle(args[key]) : otherwise;
+	}
+	// RotateBy's x, y and z count full turns.
+	static Vector3 Turns(Hashtable args)
+	{
+		return new Vector3(Number(args, "x", 0), Number(args, "y", 0), Number(args, "z", 0)) * 360;
 	}
 	static T Choice<T>(Hashtable args, string key, T otherwise) where T : struct
 	{
@@ -133,7 +140,7 @@ public class iTween : MonoBehaviour
 	{
 		if (kind == "move") transform.position = Vector3.Lerp(fromVector, toVector, e);
 		if (kind == "rotate") transform.localEulerAngles = Vector3.Lerp(fromVector, toVector, e);
-		if (kind == "rotateBy") transform.localRotation = fromRotation * Quaternion.Euler(0, 0, Number(args, "z", 0) * e);
+		if (kind == "rotateBy") transform.localRotation = fromRotation * Quaternion.Euler(Turns(args) * e);
 		if (kind != "fade") return;
 		float a = fromAlpha + (toAlpha - fromAlpha) * e;
 		if (renderer != null) renderer.color = new Color(renderer.color.r, renderer.color.g, renderer.color.b, a);

@@ -128,9 +128,12 @@ public class LevelPlayTests
 		Play.ClickOn("Restart");
 		Assert.Equal(6, Application.loadedLevel);
 		EndLevel(6, 1);
-		Play.ClickOn("Mainmenu");
+		PlayerPrefs.SetInt("rateus", 1);
+		// The second exit shows the rate-us prompt, whose Sure lies under the same click.
+		Assert.DoesNotContain("OpenURL", Play.Printed(() => Play.ClickOn("Mainmenu")));
 		Assert.Equal(0, Application.loadedLevel);
-		Assert.Equal(1, PlayerPrefs.GetInt("rateus"));
+		Assert.Equal(0, PlayerPrefs.GetInt("rateus"));
+		Assert.True(Drawn("texture Dialog_Rateus"));
 	}
 
 	[Fact]

@@ -60,6 +60,8 @@ public class MainMenuTests
 		Assert.Equal(0, PlayerPrefs.GetInt("rateus", -5));
 		Assert.True(MainMenuSceneScript.disableButtons);
 		Assert.Contains(GUI.drawn, d => d.StartsWith("texture Dialog_Rateus"));
+		// A press taken elsewhere and released on Sure presses nothing.
+		Assert.Empty(Play.Printed(() => { Play.Down(700, 50); Play.Up(305, 180); }));
 		string printed = Play.Printed(() => Play.Click(305, 180));
 		Assert.Contains("OpenURL market://details?id=" + AdNetworkID_Android.PACKAGE_NAME, printed);
 		Assert.Equal(-1, PlayerPrefs.GetInt("rateus", 0));

@@ -77,8 +77,13 @@ public class WorldTests
 		Assert.Single(GameObject.Find("Play Arrow").GetComponentsInChildren<iTween>());
 		Play.Wait(0.6f);
 		Assert.Equal(45, Find("Background Camera").localEulerAngles.y, 3);
+		// The arrow's fade goes on in loops, though asked for again each frame.
+		Assert.True(Play.Get<SpriteRenderer>("Play Arrow").color.a < 1);
 		Play.Wait(2);
 		Assert.Equal(90, Find("Background Camera").localEulerAngles.y, 3);
+		Assert.True(Play.Get<SpriteRenderer>("Play Arrow").color.a < 1);
+		// The wheel turns on at 15 degrees a second.
+		Assert.InRange(Find("Wheel").localEulerAngles.z, 45, 48);
 		Play.Wait(7);
 		Assert.Equal(190, Find("Background Camera").localEulerAngles.y, 3);
 		Play.Wait(1);

@@ -33,7 +33,9 @@ namespace UnityEngine
 			foreach (Coroutine c in coroutines.ToArray()) c.Run();
 			foreach (MonoBehaviour b in Behaviours()) if (Live(b)) Call(b, "LateUpdate", null);
 			GUI.drawn.Clear();
-			GUI.clickUsed = false;
+			GUI.controls = 0;
+			// A new press, or a new scene, leaves no button pressed.
+			if (Input.GetMouseButtonDown(0)) GUI.pressed = -1;
 			foreach (MonoBehaviour b in Behaviours())
 				if (Live(b)) { GUI.Reset(); Call(b, "OnGUI", null); }
 			Input.EndFrame();
@@ -46,6 +48,7 @@ namespace UnityEngine
 		public static void LoadLevel(int n)
 		{
 			levelToLoad = -1;
+			GUI.pressed = -1;
 			foreach (GameObject o in objects) o.destroyed = true;
 			objects.Clear();
 			coroutines.Clear();

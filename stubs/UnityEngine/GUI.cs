@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (not served by any registry): the immediate-mode GUI. It records
-// what each frame draws; a button answers a mouse release inside its rect (y from the top), and
-// one release answers one button.
+// what each frame draws; a button answers a mouse release inside its rect (y from the top) when
+// the press was taken by that same button.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -33,8 +33,9 @@ namespace UnityEngine
 		public static Color color = Color.white;
 		public static int depth;
 		internal static float rotation;
-		// A release answers one button only, as a used event does.
-		internal static bool clickUsed;
+		// Each button of a frame is known by its place in the drawing order; pressed is the one that
+		// was drawn first under the mouse in the frame in which it went down, as Unity's hot control.
+		internal static int controls, pressed = -1;
 		/// <summary>What GUI drew in the last frame, one line each.</summary>
 		public static readonly List<string> drawn = new List<string>();
 
@@ -56,8 +57,9 @@ namespace UnityEngine
 			drawn.Add(string.Format("button {0} {1}{2}, click {3:0} {4:0}", skin != null ? skin.name : "", position, enabled ? "" : " disabled",
 				position.x + position.width / 2, Screen.height - position.y - position.height / 2));
 			Vector2 mouse = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
-			if (clickUsed || !enabled || !Input.GetMouseButtonUp(0) || !position.Contains(mouse)) return false;
-			return clickUsed = true;
+			int id = controls++;
+			if (enabled && Input.GetMouseButtonDown(0) && pressed < 0 && position.Contains(mouse)) pressed = id;
+			return enabled && Input.GetMouseButtonUp(0) && pressed == id && position.Contains(mouse);
 		}
 	}
 
