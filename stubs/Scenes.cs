@@ -1,7 +1,8 @@
 // Stand-in for the Unity scenes (engine assets, not written as files): builds each scene's objects by
 // build index, with the names, tags, children and inspector values that the scripts read.
 // Cameras are orthographic, 10 world units from the bottom of the screen to its top; the GUI
-// objects stand 10 units in front of their camera, at the screen point that each one names.
+// objects stand 10 units in front of their camera, at the point of the 800x480 design screen that
+// each one names.
 using UnityEngine;
 
 public static class Scenes
@@ -10,7 +11,7 @@ public static class Scenes
 	{
 		if (index == 0) MainMenu();
 		if (index == 1) LevelSelection();
-		if (index >= 4 && index <= 23) Level();
+		if (index >= 4 && index <= 23) Level(index - 4);
 	}
 
 	static GameObject Make(string name, Vector3 position, Vector3 scale, GameObject parent = null, string tag = "Untagged")
@@ -37,8 +38,9 @@ public static class Scenes
 	{
 		return Make(name, position, Vector3.one, null, tag).AddComponent<Camera>();
 	}
-	// A point on the screen, in pixels from the bottom left, 10 units in front of the camera.
-	static Vector3 At(Camera camera, float x, float y) { return camera.ScreenToWorldPoint(new Vector3(x, y, 10)); }
+	// A point of the 800x480 design screen, in pixels from the bottom left, 10 units in front of the
+	// camera: a scene holds its objects there whatever the live screen's size.
+	static Vector3 At(Camera camera, float x, float y) { return camera.transform.position + new Vector3((x - 400) / 48f, (y - 240) / 48f, 10); }
 	// A size in pixels of the 480 high screen, in world units.
 	static Vector3 Px(float width, float height) { return new Vector3(width / 48f, height / 48f, 1); }
 	static AudioClip Sound(string name) { return (AudioClip)Resources.Load("Sounds/" + name, typeof(AudioClip)); }
@@ -139,7 +141,8 @@ public static class Scenes
 		suspension.radius = 0.4f;
 		suspension.suspension = 0.2f;
 		suspension.WheelMesh = wheel.transform.GetChild(wheel.transform.childCount - 1);
-		wheel.AddComponent<wheelGrounded>().Setwheel = which;
+		// Only the player's truck tells whether its wheels touch the ground.
+		if (car.name == "Truck1") wheel.AddComponent<wheelGrounded>().Setwheel = which;
 		return wheel;
 	}
 
@@ -176,7 +179,10 @@ public static class Scenes
 		return points;
 	}
 
-	static void Level()
+	// Each level's checkpoints, as many as its counter's total.
+	static readonly int[] checkpointCounts = { 3, 4, 4, 4, 3, 3, 3, 3, 4, 5, 6, 6, 6, 6, 6, 6, 6, 6, 6, 6 };
+
+	static void Level(int level)
 	{
 		Box("Terrain", new Vector3(0, -0.5f, 0), new Vector3(2000, 1, 2000), null, "Terrain");
 		Camera gui = MakeCamera("GUI Camera", new Vector3(0, 1000, -10));
@@ -265,8 +271,8 @@ public static class Scenes
 		parking.temp = Make("ParkingMarker", At(gui, 300, 320), Vector3.one);
 		Picture(parking.temp, "parking marker", 20, 20);
 		mycheckpoint checkpoints = truck.AddComponent<mycheckpoint>();
-		checkpoints.chckpnt = new Transform[3];
-		for (int i = 0; i < 3; i++)
+		checkpoints.chckpnt = new Transform[checkpointCounts[level]];
+		for (int i = 0; i < checkpoints.chckpnt.Length; i++)
 		{
 			checkpoints.chckpnt[i] = Box("CheckPoint" + (i + 1), new Vector3(0, 2, 20 + 20 * i), new Vector3(10, 4, 1), null, "CheckPoints", true).transform;
 			checkpoints.chckpnt[i].gameObject.SetActive(i == 0);
@@ -287,8 +293,8 @@ public static class Scenes
 		pathNavigation navigation = Make("PathNavigation", Vector3.zero, Vector3.one).AddComponent<pathNavigation>();
 		navigation.truck = truck;
 		navigation.Ambulance = ambulance;
-		Make("Path", new Vector3(-10, 0.01f, 20), Vector3.one, null, "paths");
-		Make("Hurdle", new Vector3(5, 0.5f, 50), Vector3.one, null, "hurdle");
+		Picture(Make("Path", new Vector3(-10, 0.01f, 20), Vector3.one, null, "paths"), "path", 100, 400);
+		Picture(Make("Hurdle", new Vector3(5, 0.5f, 50), Vector3.one, null, "hurdle"), "hurdle", 100, 50);
 
 		// Traffic, each on its own route far from the start.
 		AutoCarController auto = Car("TrafficCar", new Vector3(-100, 1, -100), "Untagged", out wheels, out tyres).AddComponent<AutoCarController>();

@@ -104,6 +104,7 @@ public class DrivingTests
 		for (int i = 0; i < 3; i++) Play.Click(40, 440);
 		Truck.position = new Vector3(0, 30, 0);
 		Play.Wait(0.5f);
+		Assert.False(wheelGrounded.FLW || wheelGrounded.BRW);
 		Assert.NotEqual(0, GameObject.Find("CameraPivot").transform.localEulerAngles.y);
 		Assert.NotNull(GameObject.Find("Inside Camera"));
 		Play.Wait(0.4f);

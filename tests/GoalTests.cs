@@ -11,15 +11,15 @@ public class GoalTests
 	[Fact]
 	public void CheckpointsCountInOrderAndTheLastCompletesTheLevel()
 	{
-		Play.StartLevel(4);
+		Play.StartLevel(5);
 		Assert.Null(GameObject.Find("CheckPoint2"));
 		string printed = Play.Printed(() => { Play.Down(730, 80); Play.Wait(6); });
 		Assert.Contains("sound RingPass", printed);
 		Assert.Null(GameObject.Find("CheckPoint1"));
 		Assert.NotNull(GameObject.Find("CheckPoint2"));
 		Assert.Equal("1", Play.Get<TextMesh>("Got").text);
-		Play.Wait(8);
-		Assert.Equal("3", Play.Get<TextMesh>("Got").text);
+		Play.Wait(12);
+		Assert.Equal("4 / 4", Play.Get<TextMesh>("Got").text + Play.Get<TextMesh>("Total").text);
 		Assert.True(GamePlayScript.isGameOver && !GamePlayScript.isCrashed);
 		Play.Wait(1.6f);
 		Assert.Equal("completed", Panel);

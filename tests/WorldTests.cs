@@ -53,13 +53,13 @@ public class WorldTests
 		Play.Load(4);
 		pathNavigation navigation = Play.Get<pathNavigation>("PathNavigation");
 		Engine.Frame();
-		Assert.NotNull(GameObject.Find("Hurdle"));
-		Assert.Null(GameObject.Find("Path"));
+		Assert.Contains("Hurdle at (5, 0.5, 50) turned (0, 0, 0): sprite hurdle", Player.Look());
+		Assert.DoesNotContain("sprite path", Player.Look());
 		navigation.truck.SetActive(false);
 		navigation.Ambulance.SetActive(true);
 		Engine.Frame();
-		Assert.Null(GameObject.Find("Hurdle"));
-		Assert.NotNull(GameObject.Find("Path"));
+		Assert.DoesNotContain("sprite hurdle", Player.Look());
+		Assert.Contains("Path at (-10, 0.01, 20) turned (0, 0, 0): sprite path", Player.Look());
 	}
 
 	[Fact]
@@ -107,6 +107,20 @@ public class WorldTests
 		Assert.Equal(new Rect(-640, -360, 1280, 720).ToString(), Play.Get<GUITexture>("Background").pixelInset.ToString());
 		Play.Load(4, wide);
 		GameObject loading = Play.Get<GamePlayScript>("Main Camera").loading;
-		Assert.Equal((560 - 640) / 72f * 1280f / 720 * 0.6f, loading.transform.localPosition.x, 3);
+		Assert.Equal((560 - 400) / 48f * 1280f / 720 * 0.6f, loading.transform.localPosition.x, 3);
+	}
+
+	[Theory]
+	[InlineData(1280, 720, 640, 285, 130, 660)]
+	[InlineData(480, 320, 240, 127, 13, 293)]
+	public void ScenesStandWhereTheDesignScreenPutsThem(int width, int height, int playX, int playY, int backX, int backY)
+	{
+		Play.Load(0, () => { Screen.width = width; Screen.height = height; });
+		Assert.Contains(string.Format("sprite play, click {0} {1}", playX, playY), Player.Look());
+		Play.Click(playX, playY);
+		Play.Wait(0.5f);
+		Assert.Contains(string.Format("sprite back, click {0} {1}", backX, backY), Player.Look());
+		Play.Click(backX, backY);
+		Assert.Equal(0, Application.loadedLevel);
 	}
 }
