@@ -67,9 +67,9 @@ public static class Scenes
 		menu.MusicButton.AddComponent<SpriteRenderer>().sprite = menu.OffImage;
 		menu.drivingstyle = Make("DrivingStyle", At(main, 400, 240) - Vector3.forward, Vector3.one);
 		Picture(menu.drivingstyle, "driving style", 400, 240);
-		menu.steering = Box("Steering", At(main, 300, 240) - Vector3.forward * 2, Px(120, 120), menu.drivingstyle);
+		menu.steering = Box("Steering", At(main, 300, 300) - Vector3.forward * 2, Px(120, 120), menu.drivingstyle);
 		Picture(menu.steering, "steering", 120, 120);
-		menu.tilt = Box("Tilt", At(main, 500, 240) - Vector3.forward * 2, Px(120, 120), menu.drivingstyle);
+		menu.tilt = Box("Tilt", At(main, 500, 300) - Vector3.forward * 2, Px(120, 120), menu.drivingstyle);
 		Picture(menu.tilt, "tilt", 120, 120);
 		menu.drivingstyle.SetActive(false);
 

@@ -32,12 +32,14 @@ public class MainMenuTests
 		Play.Wait(0.5f);
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal(1, Music.volume);
-		Play.Click(500, 240);
+		Play.Click(500, 300);
 		Assert.Equal(1, PlayerPrefs.GetInt("steering", -1));
 		Assert.Null(GameObject.Find("DrivingStyle"));
 		Play.Click(740, 420);
-		Play.Click(300, 240);
+		Play.Click(355, 245);
+		Play.Wait(0.5f);
 		Assert.Equal(0, PlayerPrefs.GetInt("steering", -1));
+		Assert.Equal(0, Application.loadedLevel);
 		Assert.Contains("OpenURL", Play.Printed(() => Play.Click(540, 70)));
 	}
 
