@@ -66,6 +66,8 @@ public class AutoCarController : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter(Collider other)
 	{
+		// Only the current waypoint's trigger moves the route on.
+		if (other.transform != target[waypoint]) return;
 		target[waypoint].gameObject.SetActive(false);
 		waypoint++;
 		// Wraps to the first waypoint so traffic loops its route.

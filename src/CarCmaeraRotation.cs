@@ -35,11 +35,11 @@ public class CarCmaeraRotation : MonoBehaviour {
 			}
 		} else {
 			transform.localRotation = Quaternion.Euler(0, 0, 0);
+			delaytime=0.7f;
 			// once marks that the inside camera was hidden here, so landing only re-enables a
 			// camera this script turned off.
 			if(once)
 			{
-				delaytime=0.7f;
 				InsideCamera.gameObject.SetActive(true);
 				once = false;
 			}

@@ -269,18 +269,15 @@ public class CarController : MonoBehaviour
 							isForwardGear = !isForwardGear;
 						}					
 					}
-					// Release over gas or brake clears both; releasing elsewhere leaves them set.
-					if(Input.GetMouseButtonUp(0)&& Physics.Raycast ( ray ,out hit))
-					{
-						if (hit.collider.gameObject.name == "Gas" || hit.collider.gameObject.name == "Break") 
-						{				
-							power = 0;
-							brake = 0;
-							apply_brakes = false;
-							apply_gas = false;
-						}
-					} 
 				}
+				// A release anywhere clears gas and brake.
+				if(Input.GetMouseButtonUp(0))
+				{
+					power = 0;
+					brake = 0;
+					apply_brakes = false;
+					apply_gas = false;
+				} 
 				
 				if(touchDown)
 				{
@@ -394,13 +391,12 @@ public class CarController : MonoBehaviour
 				{
 					if(carIdle_audio.pitch >= 1.0f)
 					{
-						// Releasing gas stops throttle only while pitch is at or above 1.0; below
-						// that, gas can stay applied.
+						// Pitch falls back to 1.0 once the gas is released.
 						carIdle_audio.pitch -= 0.02f;
 						power = 0;
 						brake = 0;
-						apply_gas =false;
 					}
+					apply_gas =false;
 				}
 			}
 			
@@ -441,8 +437,9 @@ public class CarController : MonoBehaviour
 				GetCollider(2).brakeTorque=brake;
 				GetCollider(3).brakeTorque=brake;
 				
-				// Braking cuts drive on wheels 2 and 3 only; wheels 0 and 1 keep last frame's
-				// motor torque.
+				// Braking cuts drive on all four wheels.
+				GetCollider(0).motorTorque = 0;
+				GetCollider(1).motorTorque = 0;
 				GetCollider(2).motorTorque = 0;
 				GetCollider(3).motorTorque = 0;
 			} 
@@ -522,6 +519,8 @@ public class CarController : MonoBehaviour
 		GetCollider(2).brakeTorque=rigidbody.mass*0.9f;
 		GetCollider(3).brakeTorque=rigidbody.mass*0.9f;
 		
+		GetCollider(0).motorTorque = 0;
+		GetCollider(1).motorTorque = 0;
 		GetCollider(2).motorTorque = 0;
 		GetCollider(3).motorTorque = 0;
 	}

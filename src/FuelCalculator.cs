@@ -109,10 +109,12 @@ public class FuelCalculator : MonoBehaviour {
 		}
 		else
 		{
+			// The warning sounds once as the flashing starts, not on every GUI event.
+			if(!flag)
+				audio.PlayOneShot(fuelwarning);
 			flag=true;
 			fuelindicatorCounter+=0.01f;
 			GUI.DrawTexture(new Rect(Utils.getX(320),Utils.getY(200),FuelIdicator.width,FuelIdicator.height),FuelIdicator);	
-			audio.PlayOneShot(fuelwarning);
 			if(fuelindicatorCounter>1.5f)
 			{
 				flag=false;

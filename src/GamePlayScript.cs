@@ -296,6 +296,7 @@ public class GamePlayScript : MonoBehaviour {
 			PlayerPrefs.SetInt ("ad_flag", 2);						
 			PlayerPrefs.Save();
 
+			Time.timeScale = 1f;
 			Application.LoadLevel(0);
 		}
 		else {
@@ -450,6 +451,9 @@ public class GamePlayScript : MonoBehaviour {
 			formula = levelScore + (int)timeScore + lifeScore[life-1] + carScore;
 		else
 			formula = levelScore + (int)timeScore + lifeScore[0] + carScore;
+		// A slow finish scores nothing rather than taking cash away.
+		if(formula < 0)
+			formula = 0;
 		
 
 		bool loadInterstitial = false;

@@ -24,7 +24,7 @@ public class GameTimer : MonoBehaviour
 	public Texture2D texture_gameplay_timerbar_back;
 	
 	private Rect timebar_rect;
-	public GameTimer()
+	void Awake()
 	{
 		this.texture_gameplay_timebar_clock = (Texture2D)Resources.Load("GamePlay/timebar_clock", typeof(Texture2D));
 		this.texture_gameplay_timebar = (Texture2D)Resources.Load("GamePlay/timebar", typeof(Texture2D));
@@ -132,20 +132,17 @@ public class GameTimer : MonoBehaviour
 	{
 		this.start += (double)t;
 		// Pushing start past the current time would make the elapsed time negative, so the timer
-		// restarts instead.
+		// restarts instead, still running.
 		if (this.start > Time.timeSinceLevelLoad)
 		{
-			this.reset();
+			this.StartTime();
 		}
 	}
 	
 	public void Decrement(float t)
 	{
+		// A start before the level loaded only means more time has gone; the bar keeps shrinking.
 		this.start -= (double)t;
-		if (this.start < 0.0)
-		{
-			this.reset();
-		}
 	}
 	
 	public int GetElapsedTime()

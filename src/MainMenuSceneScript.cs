@@ -177,7 +177,6 @@ public class MainMenuSceneScript : MonoBehaviour
 	
 	private void Feedback_ButtonClick()
 	{	
-        this.audio.PlayOneShot(this.sound_touch);
 		Play_ButtonClickSound();
 		AndroidJavaClass jc = 
 		             new AndroidJavaClass("com.oas.emailcompose.EmailActivity");
@@ -257,13 +256,14 @@ public class MainMenuSceneScript : MonoBehaviour
 				SoundPlay=false;
 				}
 			}
-			// The play button is tested with the GUI camera, not the main camera used above.
-			if(!disableButtons && Mybutton.HitChecker(PlayButton,GuiCamera))
-			{
-				Play_ButtonClick();
-			}
 			
 			
+		}
+		// The play button is tested with the GUI camera, not the main camera used above, so a tap
+		// that the main camera's ray misses still reaches it.
+		if(Input.GetMouseButtonDown(0) && !disableButtons && Mybutton.HitChecker(PlayButton,GuiCamera))
+		{
+			Play_ButtonClick();
 		}
 		
 		

@@ -136,9 +136,9 @@ public class Rotation : MonoBehaviour
 					if (T.phase == TouchPhase.Began && isInBounds(T.position))
 					{
 						OnDown(T.position);
-						// Remembers the touch index so only that finger's release starts the
-						// spring-back; indices can shift when other fingers lift.
-						steeringTouchPoint = k;
+						// Remembers the finger, not its index, since indices shift when other
+						// fingers lift; only that finger's release starts the spring-back.
+						steeringTouchPoint = T.fingerId;
 					}
 
 					if (T.phase == TouchPhase.Moved && isInBounds(T.position))
@@ -148,13 +148,13 @@ public class Rotation : MonoBehaviour
 
 					else if (T.phase == TouchPhase.Ended)
 					{
-						if(k == steeringTouchPoint)
+						if(T.fingerId == steeringTouchPoint)
 						{
 							OnUp();
 						}
 					}
 
-					else if (T.phase == TouchPhase.Canceled && k == steeringTouchPoint)
+					else if (T.phase == TouchPhase.Canceled && T.fingerId == steeringTouchPoint)
 					{
 						OnUp();
 					}
@@ -216,7 +216,7 @@ public class Rotation : MonoBehaviour
 
 	void OnDrag(Vector2 touch)
 	{
-		angle2 = GetAngleOfLineBetweenTwoPoints(new Vector2(stx + steeringRect.width/2, Screen.height -  sty - steeringRect.height/2), p1);
+		angle2 = GetAngleOfLineBetweenTwoPoints(new Vector2(stx + steeringRect.width/2, Screen.height -  sty - steeringRect.height/2), touch);
 
 		// Clamp before adding the new delta; OnGUI clamps again so the drawn angle stays in range.
 		if(total > (int) 270)

@@ -77,11 +77,8 @@ public class Timer : MonoBehaviour
 	//method for decrementing the time
 	public void Decrement(float t)
 	{
+		// A start before the level loaded only means more time has gone.
 		start -= t;
-		if (start < 0)
-		{
-			reset();
-		}
 	}
 	
 	// method for getting the integers time

@@ -43,6 +43,8 @@ public class cartScript : MonoBehaviour
 		
 	void OnTriggerEnter(Collider other)
 	{
+		// Only the current waypoint's trigger moves the route on.
+		if (other.transform != target[waypoint]) return;
 		target[waypoint].gameObject.SetActive(false);
 		// Wraps to the first waypoint after the last; only the current target stays active.
 		waypoint++;

@@ -27,6 +27,8 @@ public class waypoints : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
+		// Only the current waypoint's trigger moves the route on.
+		if (other.transform != target[waypoint]) return;
 		target[waypoint].gameObject.SetActive(false);
 		// Advances and wraps the waypoint, keeping only the current target active.
 		waypoint++;

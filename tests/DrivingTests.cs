@@ -38,7 +38,7 @@ public class DrivingTests
 	}
 
 	[Fact]
-	public void TouchesWorkThePedalsOnAndroid()
+	public void TouchesWorkThePedalsAndTheWheelOnAndroid()
 	{
 		Play.StartLevel(4, () => Application.platform = RuntimePlatform.Android);
 		Input.touches = new[] { new Touch { position = new Vector2(730, 80), phase = TouchPhase.Began } };
@@ -47,9 +47,28 @@ public class DrivingTests
 		Play.Wait(2);
 		Assert.True(Truck.position.z > 2);
 		Assert.True(Engine_.pitch > 1.3f);
+		Input.touches = new[] { Input.touches[0], new Touch { position = new Vector2(620, 60), phase = TouchPhase.Began, fingerId = 1 } };
+		Engine.Frame();
+		Assert.Equal(0, Play.Get<WheelCollider>("FL").motorTorque);
 		Input.touches = new Touch[0];
 		Play.Wait(1);
 		Assert.Equal(0, Play.Get<WheelCollider>("BL").motorTorque);
+		// A gas finger that slides off lets go of the gas whatever the engine's pitch.
+		Engine_.pitch = 0.9f;
+		Input.touches = new[] { new Touch { position = new Vector2(730, 80), phase = TouchPhase.Began } };
+		Engine.Frame();
+		Input.touches = new[] { new Touch { position = new Vector2(400, 300), phase = TouchPhase.Moved } };
+		Engine.Frame();
+		Assert.Equal(0, Play.Get<WheelCollider>("BL").motorTorque);
+
+		// The wheel keeps its own finger when another finger, at the wheel's old index, lifts.
+		Input.touches = new[] { new Touch { position = new Vector2(730, 80), phase = TouchPhase.Stationary }, new Touch { position = new Vector2(100, 280), phase = TouchPhase.Began, fingerId = 1 } };
+		Engine.Frame();
+		Input.touches = new[] { new Touch { position = new Vector2(157, 257), phase = TouchPhase.Moved, fingerId = 1 }, new Touch { position = new Vector2(730, 80), phase = TouchPhase.Ended } };
+		Engine.Frame();
+		Input.touches = new[] { new Touch { position = new Vector2(157, 257), phase = TouchPhase.Stationary, fingerId = 1 } };
+		Play.Wait(0.5f);
+		Assert.Equal(2.5f, Car.steer, 3);
 	}
 
 	[Fact]
@@ -70,7 +89,7 @@ public class DrivingTests
 		Play.Down(100, 280);
 		Play.Move(157, 257);
 		Play.Move(180, 210);
-		Assert.InRange(Car.steer, 2.4f, 2.6f);
+		Assert.InRange(Car.steer, 4.6f, 4.62f);
 		Play.Up(180, 210);
 		Play.Wait(0.5f);
 		Assert.Equal(0, Car.steer);
@@ -113,6 +132,12 @@ public class DrivingTests
 		Assert.Equal(0.4f, Play.Get<WheelCollider>("FL").transform.position.y, 3);
 		Assert.NotNull(GameObject.Find("Inside Camera"));
 		Assert.Equal(0, GameObject.Find("CameraPivot").transform.localEulerAngles.y);
+		// A short hop leaves the full delay for the next jump.
+		Truck.position = new Vector3(0, 2, 0);
+		Play.Wait(1);
+		Truck.position = new Vector3(0, 30, 0);
+		Play.Wait(0.5f);
+		Assert.NotNull(GameObject.Find("Inside Camera"));
 	}
 
 	[Fact]

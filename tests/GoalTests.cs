@@ -61,6 +61,9 @@ public class GoalTests
 		Assert.Contains("texture fuel end (180, 50, 64x64)", GUI.drawn);
 		Assert.Contains("texture fuel warning (320, 200, 160x40)", GUI.drawn);
 		Assert.Equal("FUEL ALERT", Play.Get<AudioSource>("Truck1").lastOneShot.name);
+		Play.Get<AudioSource>("Truck1").lastOneShot = null;
+		Engine.Frame();
+		Assert.Null(Play.Get<AudioSource>("Truck1").lastOneShot);
 
 		Truck.position = new Vector3(8, 1, 10);
 		Engine.Frame();
@@ -136,6 +139,7 @@ public class GoalTests
 	{
 		Complete(4, seconds);
 		Assert.Equal(stars, PlayerPrefs.GetInt("level_star0"));
+		Assert.InRange(PlayerPrefs.GetInt("cash"), 0, 500);
 	}
 
 	[Fact]

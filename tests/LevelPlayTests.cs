@@ -134,6 +134,15 @@ public class LevelPlayTests
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal(0, PlayerPrefs.GetInt("rateus"));
 		Assert.True(Drawn("texture Dialog_Rateus"));
+		// The Android back key still pauses after the end; Main menu then leaves at full speed.
+		EndLevel(6, 1);
+		Application.platform = RuntimePlatform.Android;
+		Input.SetKey(KeyCode.Escape, false);
+		Engine.Frame();
+		Assert.Equal(0, Time.timeScale);
+		Play.Click(265, 210);
+		Assert.Equal(0, Application.loadedLevel);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]

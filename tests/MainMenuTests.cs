@@ -11,6 +11,8 @@ public class MainMenuTests
 		Play.Load(0);
 		Play.Wait(1);
 		Assert.True(Music.isPlaying && Music.loop);
+		// Play answers even where the main camera's ray meets nothing.
+		GameObject.Find("Background").SetActive(false);
 		Play.Click(400, 190);
 		Assert.Equal("click", Music.lastOneShot.name);
 		Play.Wait(0.24f);

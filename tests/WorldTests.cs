@@ -24,6 +24,10 @@ public class WorldTests
 		Engine.Frame();
 		Assert.Equal(0, car.waypoint);
 		Assert.NotNull(GameObject.Find("TrafficPoint1"));
+		// Another trigger, here the fuel can, leaves the route as it is.
+		car.transform.position = new Vector3(8, 1, 10);
+		Engine.Frame();
+		Assert.Equal(0, car.waypoint);
 	}
 
 	[Fact]
@@ -45,6 +49,9 @@ public class WorldTests
 		Assert.Equal(1, horse.waypoint);
 		Play.Wait(1);
 		Assert.InRange(horse.transform.localEulerAngles.y, 30, 90);
+		horse.transform.position = new Vector3(8, 1, 10);
+		Engine.Frame();
+		Assert.Equal(1, horse.waypoint);
 	}
 
 	[Fact]

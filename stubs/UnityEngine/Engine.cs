@@ -59,6 +59,15 @@ namespace UnityEngine
 
 		public static IEnumerable<GameObject> Objects() { return objects.Where(o => o.activeInHierarchy).ToArray(); }
 
+		/// <summary>
+		/// Awake runs as a behaviour is added to, or copied with, an active object.
+		/// </summary>
+		internal static Component Awake(Component c)
+		{
+			if (c is MonoBehaviour && c.gameObject.activeInHierarchy) Call(c, "Awake", null);
+			return c;
+		}
+
 		static MonoBehaviour[] Behaviours() { return Objects().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray(); }
 		static bool Live(Behaviour b) { return b.enabled && !b.gameObject.destroyed && b.gameObject.activeInHierarchy; }
 

@@ -20,6 +20,7 @@ namespace UnityEngine
 			copy.name = original.name + "(Clone)";
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
+			foreach (MonoBehaviour b in copy.GetComponentsInChildren<MonoBehaviour>()) Engine.Awake(b);
 			return copy;
 		}
 	}
@@ -53,7 +54,7 @@ namespace UnityEngine
 			components.Add(c);
 			return c;
 		}
-		public Component AddComponent(Type type) { return Attach((Component)Activator.CreateInstance(type)); }
+		public Component AddComponent(Type type) { return Engine.Awake(Attach((Component)Activator.CreateInstance(type))); }
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(string className) { return AddComponent(typeof(GameObject).Assembly.GetType(className)); }
 
