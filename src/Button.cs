@@ -15,7 +15,7 @@ public class Button : MonoBehaviour {
 	void Start()
 	{
 		Screen.orientation = ScreenOrientation.Landscape;
-		render = (SpriteRenderer)((SpriteRenderer) gameObject.GetComponent<SpriteRenderer>()).renderer;
+		render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().renderer;
 		if(render != null)
 		{
 		}

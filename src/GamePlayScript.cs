@@ -88,7 +88,7 @@ public class GamePlayScript : MonoBehaviour {
 
 		Counter = 0;
 		GetComponent<Camera>().farClipPlane = 200f;
-		smoothfollow = transform.gameObject.GetComponent<SmoothFollow>() as SmoothFollow;
+		smoothfollow = transform.gameObject.GetComponent<SmoothFollow>();
 		
 		level = Application.loadedLevel;
 		Debug.Log(level);
@@ -435,7 +435,7 @@ public class GamePlayScript : MonoBehaviour {
 		int levelScore = (Application.loadedLevel-3) * 100;
 		// Faster runs score more: on level 1 (worst 30), finishing in 15 seconds gives
 		// (30-15)/60*100 = 25 points; running over the worst time makes this term negative.
-		float timeScore = (((Level_WorstTime[Application.loadedLevel - 4] - finaltime)/(float)60) * 100);
+		float timeScore = (((Level_WorstTime[Application.loadedLevel - 4] - finaltime)/60f) * 100);
 		int carScore = PlayerPrefs.GetInt("carscore");	
 		
 		
@@ -721,19 +721,19 @@ public class GamePlayScript : MonoBehaviour {
 		GUI.depth = 1;
 		
 		if(pauseDialog.isShown) {
-			GUI.DrawTexture (new Rect (0, 0, Screen.width,Screen.height), (UnityEngine.Texture)bg_transparent);
+			GUI.DrawTexture (new Rect (0, 0, Screen.width,Screen.height), bg_transparent);
 			pauseDialog.OnGUI();
 		}
 		
 		if(exitDialog.isShown) {
-			GUI.DrawTexture (new Rect (0, 0, Screen.width,Screen.height), (UnityEngine.Texture)bg_transparent);
+			GUI.DrawTexture (new Rect (0, 0, Screen.width,Screen.height), bg_transparent);
 			exitDialog.OnGUI();
 		}
 		
 	
 		
 		if(restartDialog.isShown) {
-			GUI.DrawTexture (new Rect (0, 0, Screen.width,Screen.height), (UnityEngine.Texture)bg_transparent);
+			GUI.DrawTexture (new Rect (0, 0, Screen.width,Screen.height), bg_transparent);
 			restartDialog.OnGUI();
 		}
 		

@@ -31,11 +31,11 @@ public class GameTimer : MonoBehaviour
 		this.texture_gameplay_timerbar_back = (Texture2D)Resources.Load("GamePlay/timebar_back", typeof(Texture2D));
 		// Width and height both go through getX, so the bar keeps its aspect on the horizontal
 		// scale.
-		this.timebar_rect = new Rect(Utils.getX(520f), Utils.getY(24f), Utils.getX((float)texture_gameplay_timebar.width), Utils.getX((float)texture_gameplay_timebar.height));
+		this.timebar_rect = new Rect(Utils.getX(520f), Utils.getY(24f), Utils.getX(texture_gameplay_timebar.width), Utils.getX(texture_gameplay_timebar.height));
 	}
 	public void ResetTime()
 	{
-		timebar_rect.width = Utils.getX((float)texture_gameplay_timebar.width);
+		timebar_rect.width = Utils.getX(texture_gameplay_timebar.width);
 		// Only the start point moves here; paused_seconds and the pause state are left as they
 		// are.
 		start = Time.timeSinceLevelLoad;
@@ -60,22 +60,22 @@ public class GameTimer : MonoBehaviour
 	
 	void DrawBackground(float x, float y, Texture2D texture_, float offsetX, float offsetY)
 	{
-		offsetY = (float)texture_.height * (offsetY / 100f);
+		offsetY = texture_.height * (offsetY / 100f);
 		
-		GUI.DrawTexture(new Rect(Utils.getX(x), Utils.getY(y), Utils.getX((float)texture_.width), Utils.getY((float)texture_.height + offsetY)), texture_);
+		GUI.DrawTexture(new Rect(Utils.getX(x), Utils.getY(y), Utils.getX(texture_.width), Utils.getY(texture_.height + offsetY)), texture_);
 	}
 	
 	void DrawTimeBarBackground(float x, float y, Texture2D texture_, float offsetX, float offsetY)
 	{
-		offsetX = Utils.getX((float)texture_.width) * (offsetX / 100f);
-		offsetY = Utils.getY((float)texture_.height) * (offsetY / 100f);
+		offsetX = Utils.getX(texture_.width) * (offsetX / 100f);
+		offsetY = Utils.getY(texture_.height) * (offsetY / 100f);
 
 		if(!isPaused && !GamePlayScript.isGameOver && isStarted)
 		{
 			// offsetx is texture width per second, so the width reaches zero when the elapsed time
 			// equals the duration. Example: a 200 px bar with a 40 s duration loses 5 px per
 			// second and is empty at 40 s.
-			timebar_rect.width = Utils.getX((float)texture_gameplay_timebar.width) - (Utils.getX(offsetx) * (float)(Time.timeSinceLevelLoad - start - paused_seconds));
+			timebar_rect.width = Utils.getX(texture_gameplay_timebar.width) - (Utils.getX(offsetx) * (float)(Time.timeSinceLevelLoad - start - paused_seconds));
 		}
 		
 		GUI.DrawTexture(timebar_rect, texture_);
@@ -125,12 +125,12 @@ public class GameTimer : MonoBehaviour
 		this.timeDelay = t;
 		// The duration must be set before the bar is drawn. A zero duration gives an infinite
 		// offsetx.
-		this.offsetx = ((float)this.texture_gameplay_timebar.width / this.timeDelay);
+		this.offsetx = (this.texture_gameplay_timebar.width / this.timeDelay);
 	}
 	
 	public void Increment(float t)
 	{
-		this.start += (double)t;
+		this.start += t;
 		// Pushing start past the current time would make the elapsed time negative, so the timer
 		// restarts instead, still running.
 		if (this.start > Time.timeSinceLevelLoad)
@@ -142,7 +142,7 @@ public class GameTimer : MonoBehaviour
 	public void Decrement(float t)
 	{
 		// A start before the level loaded only means more time has gone; the bar keeps shrinking.
-		this.start -= (double)t;
+		this.start -= t;
 	}
 	
 	public int GetElapsedTime()
@@ -158,7 +158,7 @@ public class GameTimer : MonoBehaviour
 			this.seconds = (Time.timeSinceLevelLoad - this.start - paused_seconds);
 		// startTime records the elapsed time at the last trigger, so the timer fires again after
 		// each further full duration and not on every frame.
-		if (!this.isPaused && this.seconds - this.startTime >= (double)this.timeDelay)
+		if (!this.isPaused && this.seconds - this.startTime >= this.timeDelay)
 		{
 			this.startTime = this.seconds;
 			return true;

@@ -219,13 +219,13 @@ public class Rotation : MonoBehaviour
 		angle2 = GetAngleOfLineBetweenTwoPoints(new Vector2(stx + steeringRect.width/2, Screen.height -  sty - steeringRect.height/2), touch);
 
 		// Clamp before adding the new delta; OnGUI clamps again so the drawn angle stays in range.
-		if(total > (int) 270)
+		if(total > 270)
 		{
-			total = (int) 270;
+			total = 270;
 		}
-		if (total < (int) -270)
+		if (total < -270)
 		{
-			total = (int) -270;
+			total = -270;
 		}
 		
 		int val = (int) angle1;
@@ -289,22 +289,22 @@ public class Rotation : MonoBehaviour
 		if(transform != null)
 		{
 
-			if(total > (int) 270)
+			if(total > 270)
 			{
-				total = (int) 270;
+				total = 270;
 			}
 			
-			if (total < (int) -270)
+			if (total < -270)
 			{
-				total = (int) -270;
+				total = -270;
 			}
 			
 			// GUI.depth = hierarchy Layering of GUI objects
-			GUI.color = new Color32(System.Convert.ToByte("255"), System.Convert.ToByte("255"), System.Convert.ToByte("255"), System.Convert.ToByte("150"));
+			GUI.color = new Color32(255, 255, 255, 150);
 			GUI.depth = 2;
 			
 			// for rotating steering image
-			GUI.color = new Color32(System.Convert.ToByte("255"), System.Convert.ToByte("255"), System.Convert.ToByte("255"), System.Convert.ToByte("255"));
+			GUI.color = new Color32(255, 255, 255, 255);
 			// Rotates everything drawn after this in the same OnGUI call around the wheel centre.
 			GUIUtility.RotateAroundPivot (total, new Vector2 (stx + steeringRect.width/2, sty + steeringRect.height/2));
 			if(stopsteer){
