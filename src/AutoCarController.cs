@@ -88,7 +88,7 @@ public class AutoCarController : MonoBehaviour {
 		}
 	}
 	void CollidersPower() {
-		power = power*enginePower*1;
+		power = power*enginePower;
 		
 		GetCollider(0).motorTorque=power;
 		GetCollider(1).motorTorque=power;

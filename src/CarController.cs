@@ -425,7 +425,7 @@ public class CarController : MonoBehaviour
 			}
 			
 			// With the default engine 25, full gas is 0.6 × 25 = 15 torque.
-			power = power*enginePower*1;
+			power = power*enginePower;
 			// Only wheels 0 and 1 steer.
 			GetCollider(0).steerAngle =  steer;
 			GetCollider(1).steerAngle =  steer;

@@ -18,7 +18,7 @@ public class GamePlayScript : MonoBehaviour {
 	private int level;
 	private bool isGameStarted;
 
-	UnityEngine.Texture2D bg_transparent;
+	Texture2D bg_transparent;
 	public GameObject loading;
 
 	public GameObject GameOverDialogue;
@@ -183,7 +183,7 @@ public class GamePlayScript : MonoBehaviour {
 		restartDialog.Restart_Button_Yes_OnClick += new ConfirmationRestartDialog.OnClickEvent(Restart_Button_Yes_OnClick);
 		restartDialog.Restart_Button_No_OnClick += new ConfirmationRestartDialog.OnClickEvent(Restart_Button_No_OnClick);
 		
-		bg_transparent = (UnityEngine.Texture2D)Resources.Load ("bg_transparent", typeof(UnityEngine.Texture2D));
+		bg_transparent = (Texture2D)Resources.Load ("bg_transparent", typeof(Texture2D));
 		
 		skin_font = (GUISkin)Resources.Load("GUISkins/Game Play/Button_Menu", typeof(GUISkin));
 		
@@ -424,7 +424,7 @@ public class GamePlayScript : MonoBehaviour {
 		int finaltime = gameTimer.GetElapsedTime();
 		// The time is stored as text so that the crash screen coroutine can show it after this
 		// method returns.
-		PlayerPrefs.SetString("time", (finaltime) + " sec");
+		PlayerPrefs.SetString("time", finaltime + " sec");
 		PlayerPrefs.SetInt("mm",finaltime/60);
 		PlayerPrefs.SetInt("ss",finaltime%60);
 		Handheld.Vibrate();

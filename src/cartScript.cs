@@ -19,7 +19,7 @@ public class cartScript : MonoBehaviour
 	void Start ()
 	{
 		// All clips share layer 1 and loop.
-		animation.Play("Horse_Run");;
+		animation.Play("Horse_Run");
 		animation["Horse_Run"].layer=1;
 		animation["Horse_Idle"].layer=1;
 		animation["Horse_Walk"].layer=1;

@@ -12,7 +12,7 @@ public class mycheckpoint : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		chkpointSound=(AudioClip)Resources.Load("Sounds/RingPass",typeof(AudioClip));
-		AudioSource aud = (AudioSource)gameObject.transform.gameObject.AddComponent(typeof(AudioSource));
+		AudioSource aud = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
 		aud.rolloffMode = AudioRolloffMode.Linear;
 		count = 0;
 	}
