@@ -546,7 +546,6 @@ public class CarController : MonoBehaviour
 					if(!iscollided)
 					{
 						GameObject GamePlay =GameObject.FindGameObjectWithTag("GamePlay");
-						GamePlayScript GmaePlayscript = GamePlay.GetComponent<GamePlayScript>();
 						// iscollided makes game over, the message and the crash sound happen only
 						// once per run.
 						GamePlay.SendMessage("SetGameOverWithCrash",1);

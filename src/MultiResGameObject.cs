@@ -18,11 +18,9 @@ public class MultiResGameObject : MonoBehaviour {
 		
 		//Scalling
 		float xscale = (base.transform.localScale.x); 
-		float yScale = (base.transform.localScale.y);
 		// Example: a 1280x720 screen gives 0.6 × 1.778 ≈ 1.067, so the X scale grows by about
 		// 6.7%.
 		float xScaleX = xscale*480f/800f*width/height;
-		float xScaleY = yScale*800f/480f*width/height;
 		if(MultiresScale)base.transform.localScale = new Vector3(xScaleX,base.transform.localScale.y,base.transform.localScale.z);
 	
 	

@@ -16,25 +16,14 @@ public class MultiresolutionObject : MonoBehaviour
 		// Orientation is forced first so that width and height are read in landscape.
 		Screen.orientation = ScreenOrientation.Landscape;
 		render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().renderer;
-		Vector3 temp = Camera.main.WorldToScreenPoint(render.transform.localScale);
 		
 		float width = Screen.width;
 		float height = Screen.height;
 	
 		//Scalling
 		float xscale = (base.transform.localScale.x); 
-		float yScale  = (base.transform.localScale.y);
-		float xScaleX = xscale*480f/800f*height/width;
 		float xScaleX2 = xscale*480f/800f*width/height;
-		float xScaleY = xscale*800f/480f*width/height;
-		float xscaleY2 = xscale*800f/480f*height/width;
-		
-		float yScaleY = yScale*480f/800f*height/width;
-		float yScaleY2 = yScale*480f/800f*width/height;
-		float yScaleX = yScale*800f/480f*width/height;
-		float yScaleX2 = yScale*800f/480f*height/width;
-		// Only xScaleX2 is applied, which is X × 0.6 × width/height. At 800x480 this gives exactly
-		// 1.
+		// X × 0.6 × width/height; at 800x480 this leaves the scale as it is.
 		base.transform.localScale = new Vector3(xScaleX2,base.transform.localScale.y,base.transform.localScale.z);
 		
 		
