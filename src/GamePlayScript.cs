@@ -65,7 +65,7 @@ public class GamePlayScript : MonoBehaviour {
 	GameObject coin;
 	GameObject label;
 	GameObject[] Cars;
-	private int[] AchivementsInLevels;
+	private int[] AchievementsInLevels;
 
 	
 	private int showUnlockDialog = 0;
@@ -100,7 +100,7 @@ public class GamePlayScript : MonoBehaviour {
 		GUITexture gt = (GUITexture)label.GetComponent(typeof(GUITexture));
 		// Number of pickups per level, indexed by loadedLevel-4; it gives the denominator of the
 		// collected count shown as Got / Total.
-		AchivementsInLevels = new int[]			 {3, 4, 4, 4, 3, 3, 3, 3, 4, 5, 6, 6, 6, 6, 6, 6, 6, 6, 6, 6};
+		AchievementsInLevels = new int[]			 {3, 4, 4, 4, 3, 3, 3, 3, 4, 5, 6, 6, 6, 6, 6, 6, 6, 6, 6, 6};
 
 		// Name images are numbered from 1, so level scene 4 loads Names/l1.
 		gt.texture = (Texture2D) Resources.Load("Names/l"+(level-3), typeof(Texture2D));
@@ -117,7 +117,7 @@ public class GamePlayScript : MonoBehaviour {
 
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 
-		Total.text = @" / " + AchivementsInLevels[Application.loadedLevel-4].ToString();
+		Total.text = @" / " + AchievementsInLevels[Application.loadedLevel-4].ToString();
 		PlayerPrefs.SetFloat("gametime", 2000);
 		Cars = GameObject.FindGameObjectsWithTag("Hummer");
 		
@@ -230,7 +230,7 @@ public class GamePlayScript : MonoBehaviour {
 		transform.GetComponent<AudioSource>().PlayOneShot(sound_star);
 	}
 
-	public void AchivemnetsAdd() {
+	public void AchievementsAdd() {
 
 		Counter++;
 		Got.text = Counter.ToString();
@@ -750,7 +750,7 @@ public class GamePlayScript : MonoBehaviour {
 	private GameObject prefab_game_timer;
 	GUISkin skin_font;
 	
-	#region Dialog Fiels
+	#region Dialog Fields
 	private GamePauseDialog pauseDialog;
 	private GameOverDialog gameOverDialog;
 	private ConfirmationExitDialog exitDialog;

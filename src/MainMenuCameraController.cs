@@ -10,7 +10,7 @@ public class MainMenuCameraController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	// The coroutines are started by name string, so renaming a method breaks the chain silently.
-	StartCoroutine("FirstAngel");
+	StartCoroutine("FirstAngle");
 	}
 	
 	// Update is called once per frame
@@ -20,7 +20,7 @@ public class MainMenuCameraController : MonoBehaviour {
 	
 	
 	
-	IEnumerator FirstAngel()
+	IEnumerator FirstAngle()
 	{
 		yield return new WaitForSeconds(1.0f);
 	transform.localRotation=Quaternion.Euler(new Vector3(0,45,0));
@@ -31,25 +31,25 @@ public class MainMenuCameraController : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(2.0f);
 	transform.localRotation=Quaternion.Euler(new Vector3(0,90,0));
-	StartCoroutine("thirdAngel");
+	StartCoroutine("ThirdAngle");
 	}
 	
 	
-	IEnumerator thirdAngel()
+	IEnumerator ThirdAngle()
 	{
 	yield return new WaitForSeconds(3.0f);
 	transform.localRotation=Quaternion.Euler(new Vector3(0,145,0));
-	StartCoroutine("FourthAngel");
+	StartCoroutine("FourthAngle");
 	
 	}
 	
 	
 	
-	IEnumerator FourthAngel()
+	IEnumerator FourthAngle()
 	{
 	yield return new WaitForSeconds(4.0f);
 	transform.localRotation=Quaternion.Euler(new Vector3(0,190,0));
-	StartCoroutine("FirstAngel");
+	StartCoroutine("FirstAngle");
 	
 	
 	}

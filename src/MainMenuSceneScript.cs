@@ -99,7 +99,7 @@ public class MainMenuSceneScript : MonoBehaviour
 		
 		#endregion
 		
-		#region Steeing
+		#region Steering
 		if (PlayerPrefs.GetInt("steering") == 0)
 		{
 		PlayerPrefs.SetInt("steering",0);

@@ -14,16 +14,16 @@ public class Parking : MonoBehaviour {
 	private bool complete ;
 
 	public GameObject temp;
-	private Vector3 curretScale ;
-	private Vector3 currentPostion;
+	private Vector3 currentScale ;
+	private Vector3 currentPosition;
 	// Use this for initialization
 	void Start ()
 	{
 		complete = true;
 		DetectionBar.transform.localScale = new Vector3(0,DetectionBar.transform.localScale.y,DetectionBar.transform.localScale.z);
-		curretScale = new Vector3(0.8f,0.8f,0.8f);
-		temp.transform.localScale = curretScale;
-		currentPostion = temp.transform.position;
+		currentScale = new Vector3(0.8f,0.8f,0.8f);
+		temp.transform.localScale = currentScale;
+		currentPosition = temp.transform.position;
 		temp.SetActive (false);
 		Debug.Log (temp.gameObject.name);
 		
@@ -46,7 +46,7 @@ public class Parking : MonoBehaviour {
 			{
 				// Leaving the spot resets the progress bar and the moving marker.
 				DetectionBar.transform.localScale = new Vector3(0,DetectionBar.transform.localScale.y,DetectionBar.transform.localScale.z);
-				temp.transform.position = currentPostion;
+				temp.transform.position = currentPosition;
 				DetectionBar.SetActive (false);
 				temp.SetActive (false);
 			}
@@ -64,7 +64,7 @@ public class Parking : MonoBehaviour {
 			{
 				DetectionBar.SetActive (false);
 				temp.SetActive (false);
-				temp.transform.position = currentPostion;
+				temp.transform.position = currentPosition;
 				// complete is cleared so the result is sent only once.
 				complete =false;
 				GameObject.FindGameObjectWithTag("GamePlay").SendMessage("SetGameOverWithCrash", 2);

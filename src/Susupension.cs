@@ -13,7 +13,7 @@ public class Susupension : MonoBehaviour
 	public float radius;
 	public Transform WheelMesh;
 	WheelHit wh;
-	Vector3 postion;
+	Vector3 position;
 	// Use this for initialization
 	void Start ()
 	{
@@ -27,13 +27,13 @@ public class Susupension : MonoBehaviour
 		{
 			// Lifts the hit point by radius so the mesh rests on the surface instead of sinking
 			// into it.
-			postion = hit.point + Wheel.transform.up * radius;
+			position = hit.point + Wheel.transform.up * radius;
 		}
 		else
 		{
-			postion = Wheel.transform.position - Wheel.transform.up * suspension;
+			position = Wheel.transform.position - Wheel.transform.up * suspension;
 
 		}
-		WheelMesh.position = postion;
+		WheelMesh.position = position;
 	}
 }

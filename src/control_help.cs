@@ -6,9 +6,9 @@ using UnityEngine;
 public class control_help 
 {
 		/// <summary>
-		/// The help_dailog.
+		/// The help_dialog.
 		/// </summary>
-		private Texture2D help_dailog;
+		private Texture2D help_dialog;
 
 		/// <summary>
 		/// The button_helpok.
@@ -29,9 +29,9 @@ public class control_help
 		/// </summary>
 		public control_help ()
 		{
-				help_dailog					=		(Texture2D)Resources.Load("Dialogs/help",typeof(Texture2D));
+				help_dialog					=		(Texture2D)Resources.Load("Dialogs/help",typeof(Texture2D));
 				button_helpok				=		(GUISkin)Resources.Load("GUISkins/Game Play/button_help_ok",typeof(GUISkin));
-				rect 						= 		new Rect(Screen.width/2-Utils.getX(help_dailog.width)/2,Screen.height/2-Utils.getY(help_dailog.height)/2,Utils.getX(help_dailog.width),Utils.getY(help_dailog.height));
+				rect 						= 		new Rect(Screen.width/2-Utils.getX(help_dialog.width)/2,Screen.height/2-Utils.getY(help_dialog.height)/2,Utils.getX(help_dialog.width),Utils.getY(help_dialog.height));
 		}
 
 		public event OnClickEvent button_k;
@@ -59,7 +59,7 @@ public class control_help
 				{
 						// Depth 1 sets where this layer sits against other OnGUI scripts.
 						GUI.depth=1;
-						GUI.DrawTexture(rect,help_dailog);
+						GUI.DrawTexture(rect,help_dialog);
 						GUI.skin=button_helpok;
 						if(GUI.Button(new Rect(Utils.getX(450),Utils.getY(305),Utils.getX(button_helpok.button.active.background.width),Utils.getY(button_helpok.button.active.background.height)),string.Empty))
 						{

@@ -7,11 +7,11 @@ public class mycheckpoint : MonoBehaviour {
 
 	public Transform[] chckpnt;
 
-	AudioClip chkpointSound;
+	AudioClip checkpointSound;
 
 	// Use this for initialization
 	void Start () {
-		chkpointSound=(AudioClip)Resources.Load("Sounds/RingPass",typeof(AudioClip));
+		checkpointSound=(AudioClip)Resources.Load("Sounds/RingPass",typeof(AudioClip));
 		AudioSource aud = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
 		aud.rolloffMode = AudioRolloffMode.Linear;
 		count = 0;
@@ -30,8 +30,8 @@ public class mycheckpoint : MonoBehaviour {
 		{
 
 			col.gameObject.SetActive(false);
-			AudioSource.PlayClipAtPoint(chkpointSound, transform.position);
-			 GameObject.FindGameObjectWithTag("GamePlay").GetComponent<GamePlayScript>().AchivemnetsAdd();
+			AudioSource.PlayClipAtPoint(checkpointSound, transform.position);
+			 GameObject.FindGameObjectWithTag("GamePlay").GetComponent<GamePlayScript>().AchievementsAdd();
 			count ++ ;
 			// Finishing all checkpoints ends the level with mode 2, unless a crash already
 			// happened.
