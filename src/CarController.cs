@@ -204,8 +204,8 @@ public class CarController : MonoBehaviour
 			int c =0;
 			
 			Touch t ;
-			int z = Input.touchCount;
-			if (z == 0) 
+			int touchCount = Input.touchCount;
+			if (touchCount == 0) 
 			{
 				// With no touches on these platforms, all inputs are released.
 				if(platform == 11 || platform == 8)
@@ -305,7 +305,7 @@ public class CarController : MonoBehaviour
 				bool gasTouched = false;
 				// First pass handles began and ended phases for every touch, so gas and brake can
 				// be pressed with separate fingers.
-				for (; c < z && !isGameOver; c++)
+				for (; c < touchCount && !isGameOver; c++)
 				{
 					t = Input.GetTouch ( c );
 					ray = hcamera.ScreenPointToRay ( t.position );
@@ -362,7 +362,7 @@ public class CarController : MonoBehaviour
 				// Second pass: gas counts as held if any current touch is over it, whatever its
 				// phase.
 				touchDown =false;
-				for (c =0 ; c < z && !isGameOver; c++)
+				for (c =0 ; c < touchCount && !isGameOver; c++)
 				{
 					t = Input.GetTouch ( c );
 					ray = hcamera.ScreenPointToRay ( t.position );

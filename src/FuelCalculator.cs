@@ -14,7 +14,7 @@ public class FuelCalculator : MonoBehaviour {
 	private float FuelCounter;
 	private bool FuelReset;
 	public float FuelInLiters;
-	Texture2D Temp;
+	Texture2D image;
 	bool flag;
 	public Texture2D FuelIdicator;
 	bool gameOver=false;
@@ -94,8 +94,8 @@ public class FuelCalculator : MonoBehaviour {
 	}
 	public Texture2D SetImage
 	{
-		get{return Temp;}
-		set{Temp=value;}
+		get{return image;}
+		set{image=value;}
 	}
 	/// <summary>
 	/// Waits until the counter falls from 1.5 past 0, then flashes and warns until it climbs back

@@ -35,11 +35,11 @@ public class LevelSelectionSceneScript : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
+		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		
 		if(Input.GetMouseButtonDown(0))
 		{
-			if(Physics.Raycast(ray2, out hit))
+			if(Physics.Raycast(ray, out hit))
 			{	
 				for (int i = 0; i < LevelPictures.Length; i++) 
 				{
@@ -73,15 +73,15 @@ public class LevelSelectionSceneScript : MonoBehaviour
 		audio.PlayOneShot(sound_touch);
 	}
 	
-	public void CheckLevelLocked(int temp)
+	public void CheckLevelLocked(int index)
 	{
 		audio.PlayOneShot(sound_touch);
 		// Indexes are zero-based, so with 3 unlocked levels, indexes 0 to 2 are playable.
-		if(temp<unlockedLevels)  
+		if(index<unlockedLevels)  
 		{  
 			
 			// Level index i maps to build scene i+4. For example, the first level is scene 4.
-			PlayerPrefs.SetInt("level", temp+4);  
+			PlayerPrefs.SetInt("level", index+4);  
 			PlayerPrefs.Save();
 			loading.SetActive(true);
 			Application.LoadLevel(PlayerPrefs.GetInt("level"));  
@@ -96,11 +96,11 @@ public class LevelSelectionSceneScript : MonoBehaviour
 		}
 	}
 	
-	public void LevelLockDisplay(int temp)
+	public void LevelLockDisplay(int unlocked)
 	{
 		// Locks are shown from the first locked index onward. Locks beyond the array length are
 		// skipped.
-		for (int i = temp; i < Locks.Length; i++)
+		for (int i = unlocked; i < Locks.Length; i++)
 		{
 			Locks[i].SetActive (true);
 		}

@@ -212,10 +212,10 @@ public class MainMenuSceneScript : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
     {
-		Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
+		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		
 		// The ray is cast every frame but acted on only on the frame the mouse goes down.
-		if(Physics.Raycast(ray2, out hit) && Input.GetMouseButtonDown(0))
+		if(Physics.Raycast(ray, out hit) && Input.GetMouseButtonDown(0))
 		{
 		
 			if(hit.collider.gameObject==settings && !disableButtons)

@@ -8,7 +8,7 @@ public class Parking : MonoBehaviour {
 
 	protected RaycastHit hit ;
 	
-	private Vector3 pos ;
+	private Vector3 up ;
 	public GameObject DetectionBar ;
 	
 	private bool complete ;
@@ -32,12 +32,12 @@ public class Parking : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-	pos = transform.TransformDirection(Vector3.up);
+	up = transform.TransformDirection(Vector3.up);
 	if(!GamePlayScript.isCrashed && !GamePlayScript.isGamePaused)
 		{
 		// The ray points along the object's local down, so it follows the car's tilt. The range is
 		// 50 units.
-		if (Physics.Raycast(transform.position,  -pos, out hit,50)) {
+		if (Physics.Raycast(transform.position,  -up, out hit,50)) {
 			if(hit.collider.gameObject.name == "Parking" && complete)
 			{
 				DetectionBar.SetActive(true);

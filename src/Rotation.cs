@@ -47,7 +47,7 @@ public class Rotation : MonoBehaviour
 	RaycastHit hit;
 	RaycastHit hit2;
 
-	int  steeringTouchPoint;
+	int  steeringFingerId;
 	
 	void Pause(bool val)
 	{
@@ -138,7 +138,7 @@ public class Rotation : MonoBehaviour
 						OnDown(T.position);
 						// Remembers the finger, not its index, since indices shift when other
 						// fingers lift; only that finger's release starts the spring-back.
-						steeringTouchPoint = T.fingerId;
+						steeringFingerId = T.fingerId;
 					}
 
 					if (T.phase == TouchPhase.Moved && isInBounds(T.position))
@@ -148,13 +148,13 @@ public class Rotation : MonoBehaviour
 
 					else if (T.phase == TouchPhase.Ended)
 					{
-						if(T.fingerId == steeringTouchPoint)
+						if(T.fingerId == steeringFingerId)
 						{
 							OnUp();
 						}
 					}
 
-					else if (T.phase == TouchPhase.Canceled && T.fingerId == steeringTouchPoint)
+					else if (T.phase == TouchPhase.Canceled && T.fingerId == steeringFingerId)
 					{
 						OnUp();
 					}

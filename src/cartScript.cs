@@ -55,17 +55,17 @@ public class cartScript : MonoBehaviour
 		target[waypoint].gameObject.SetActive(true);
 	}
 
-	Vector3 f;
+	Vector3 forward;
 	void move(bool move,float speed)
 	{
 		if (move)
 		{
-			f = transform.TransformDirection(Vector3.forward);
+			forward = transform.TransformDirection(Vector3.forward);
 			rotation = Quaternion.LookRotation(temp.position - transform.position);
 			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 2);
 			// Moves a fixed distance per frame, not scaled by deltaTime, so speed depends on frame
 			// rate.
-			transform.position += f * speed;
+			transform.position += forward * speed;
 			Debug.Log(speed);
 		}
 	}

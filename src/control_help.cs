@@ -34,7 +34,7 @@ public class control_help
 				rect 						= 		new Rect(Screen.width/2-Utils.getX(help_dialog.width)/2,Screen.height/2-Utils.getY(help_dialog.height)/2,Utils.getX(help_dialog.width),Utils.getY(help_dialog.height));
 		}
 
-		public event OnClickEvent button_k;
+		public event OnClickEvent button_ok;
 		public delegate void OnClickEvent ();
 
 
@@ -63,9 +63,9 @@ public class control_help
 						GUI.skin=button_helpok;
 						if(GUI.Button(new Rect(Utils.getX(450),Utils.getY(305),Utils.getX(button_helpok.button.active.background.width),Utils.getY(button_helpok.button.active.background.height)),string.Empty))
 						{
-								// The Ok button does not hide the overlay; the button_k handler
+								// The Ok button does not hide the overlay; the button_ok handler
 								// must call notshow and must exist.
-								button_k();
+								button_ok();
 						}		
 				}
 		}

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class horseDrive : MonoBehaviour
 {
-		Vector3 f ;
+		Vector3 forward ;
 	// Use this for initialization
 	void Start () {
 	
@@ -14,7 +14,7 @@ public class horseDrive : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		f = transform.TransformDirection(Vector3.forward);
-		transform.position += f * 0.55f;
+		forward = transform.TransformDirection(Vector3.forward);
+		transform.position += forward * 0.55f;
 	}
 }

@@ -47,7 +47,7 @@ public class DialogTests
 		Assert.True(coins.isShown);
 
 		control_help help = new control_help();
-		help.button_k += () => raised.Add("help ok");
+		help.button_ok += () => raised.Add("help ok");
 		help.showed();
 		Show(help.OnGUI);
 		Assert.Equal("texture help (100, 40, 600x400)", GUI.drawn[0]);
