@@ -50,7 +50,7 @@ public class CarController : MonoBehaviour
 	public bool soundPlay = true;
 	public bool soundStopFlag = true;
 	
-	int platform;
+	RuntimePlatform platform;
 	
 	RaycastHit hitt;
 	public int i;
@@ -96,9 +96,8 @@ public class CarController : MonoBehaviour
 		apply_gas = false;
 		apply_brakes = false;
 
-		// Platform kept as an int; Update compares it against 0, 7, 8 and 11 to choose mouse or
-		// touch handling.
-		platform = (int)Application.platform;
+		// Update compares the platform to choose mouse or touch handling.
+		platform = Application.platform;
 		
 		carscript = (CarController)transform.GetComponent("CarController");
 		
@@ -208,7 +207,7 @@ public class CarController : MonoBehaviour
 			if (touchCount == 0) 
 			{
 				// With no touches on these platforms, all inputs are released.
-				if(platform == 11 || platform == 8)
+				if(platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer)
 				{
 					power = 0;
 					brake = 0;
@@ -220,7 +219,7 @@ public class CarController : MonoBehaviour
 			touchDown = false;
 
 			// Mouse path; every other platform value takes the touch branch.
-			if (platform == 0 || platform == 7) 
+			if (platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor) 
 			{ 
 				ray = hcamera.ScreenPointToRay(Input.mousePosition);
 				if (Physics.Raycast (ray, out hit))

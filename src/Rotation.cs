@@ -42,7 +42,7 @@ public class Rotation : MonoBehaviour
 	bool isPaused;
 
 	// for getting the Platform
-	int Platform;
+	RuntimePlatform Platform;
 
 	RaycastHit hit;
 	RaycastHit hit2;
@@ -73,7 +73,7 @@ public class Rotation : MonoBehaviour
 		// texture still grabs it.
 		steeringRect2 = new Rect(0, sty-30, (Utils.getX(texture_steering.width +60)), (Utils.getY(texture_steering.height +140)));
 		// getting the plratform 
-		Platform = (int)Application.platform;
+		Platform = Application.platform;
 	}
 
 	// Update is called once per frame
@@ -84,8 +84,7 @@ public class Rotation : MonoBehaviour
 		{
 			//for android, ios or windows phone
 			int count =  Input.touchCount;
-			//OSXEditor = 0 and WindowsEditor = 7
-			if(Platform == 0 || Platform == 7) 
+			if(Platform == RuntimePlatform.OSXEditor || Platform == RuntimePlatform.WindowsEditor) 
 			{
 				// Keys add 8 degrees per frame at full axis; the drag path is skipped entirely for
 				// keys.
