@@ -16,9 +16,6 @@ public class Button : MonoBehaviour {
 	{
 		Screen.orientation = ScreenOrientation.Landscape;
 		render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().renderer;
-		if(render != null)
-		{
-		}
 		
 	}
 	void Update()

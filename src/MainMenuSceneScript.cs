@@ -122,7 +122,6 @@ public class MainMenuSceneScript : MonoBehaviour
 		
         disableButtons = false;
         Screen.orientation = ScreenOrientation.Landscape;
-        this.rateusDialog = null;
         this.rateusDialog = new RateUsDialog();
         this.rateusDialog.RateUs_Button_Later_OnClick += new RateUsDialog.OnClickEvent(RateUs_Button_Later_OnClick);
         this.rateusDialog.RateUs_Button_Sure_OnClick += new RateUsDialog.OnClickEvent(RateUs_Button_Sure_OnClick);

@@ -17,17 +17,17 @@ public class MultiResGameObject : MonoBehaviour {
 		float height = Screen.height;
 		
 		//Scalling
-		float xscale = (base.transform.localScale.x); 
+		float xscale = transform.localScale.x;
 		// Example: a 1280x720 screen gives 0.6 × 1.778 ≈ 1.067, so the X scale grows by about
 		// 6.7%.
 		float xScaleX = xscale*480f/800f*width/height;
-		if(MultiresScale)base.transform.localScale = new Vector3(xScaleX,base.transform.localScale.y,base.transform.localScale.z);
+		if(MultiresScale)transform.localScale = new Vector3(xScaleX,transform.localScale.y,transform.localScale.z);
 	
 	
 		if(MultiresPosition)
 		{
-		float xPosition = base.transform.localPosition.x*480f/800f*width/height;
-		base.transform.localPosition = new Vector3(xPosition,base.transform.localPosition.y,base.transform.localPosition.z);
+		float xPosition = transform.localPosition.x*480f/800f*width/height;
+		transform.localPosition = new Vector3(xPosition,transform.localPosition.y,transform.localPosition.z);
 		}
 	}
 }

@@ -21,15 +21,15 @@ public class MultiresolutionObject : MonoBehaviour
 		float height = Screen.height;
 	
 		//Scalling
-		float xscale = (base.transform.localScale.x); 
-		float xScaleX2 = xscale*480f/800f*width/height;
+		float xscale = transform.localScale.x;
+		float xScaleX = xscale*480f/800f*width/height;
 		// X × 0.6 × width/height; at 800x480 this leaves the scale as it is.
-		base.transform.localScale = new Vector3(xScaleX2,base.transform.localScale.y,base.transform.localScale.z);
+		transform.localScale = new Vector3(xScaleX,transform.localScale.y,transform.localScale.z);
 		
 		
 		//Position
-		float xPosition = base.transform.localPosition.x*480f/800f*width/height;
-		base.transform.localPosition = new Vector3(xPosition,base.transform.localPosition.y,base.transform.localPosition.z);
+		float xPosition = transform.localPosition.x*480f/800f*width/height;
+		transform.localPosition = new Vector3(xPosition,transform.localPosition.y,transform.localPosition.z);
 	}
 	
 	/// <summary>
